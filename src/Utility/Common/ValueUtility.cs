@@ -1,0 +1,15 @@
+namespace TrackIt.Utility.Common
+{
+	public static class ValueUtility
+	{
+		public static bool IsEmptyOrNullString(string value)
+		{
+			return string.IsNullOrEmpty(value);
+		}
+
+		public static bool IsNotEmptyOrNullString(string value)
+		{
+			return !string.IsNullOrEmpty(value);
+		}
+	}
+}

@@ -133,7 +133,7 @@ namespace TrackIt.Core.Licensing
 		{
 			get
 			{
-				if (_licenseItemsNames == null)
+				if (_licenseItemsNames == null || _licenseItemsNames.Count != LicenseItems.Count)
 				{
 					_licenseItemsNames = new LicenseItemNameCollection();
 					_licenseItemsNames.AddRange(LicenseItems.Keys);

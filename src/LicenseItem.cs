@@ -98,6 +98,7 @@ namespace TrackIt.Core.Licensing
 			internal set
 			{
 				_value = value;
+				IsLicensed = false;
 				if (License.IsBlankValue(value))
 				{
 					_value = string.Empty;
@@ -199,6 +200,7 @@ namespace TrackIt.Core.Licensing
 			LicenseItem item = new LicenseItem(Name, Value);
 			item.ValidFromDate = new DateTime(ValidFromDate.Ticks);
 			item.ValidToDate = new DateTime(ValidToDate.Ticks);
+			item.IsLicensed = IsLicensed;
 			return item;
 		}
 

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 namespace TrackIt.Core.Configuration
@@ -7,7 +6,6 @@ namespace TrackIt.Core.Configuration
 	/// A component's configuration: a set of named string values. A name that is not set reads
 	/// as null.
 	/// </summary>
-	[Serializable]
 	public class ConfigurationSection
 	{
 		private Dictionary<string, string> _values = new Dictionary<string, string>();

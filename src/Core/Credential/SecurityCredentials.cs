@@ -1,12 +1,9 @@
-using System;
-
 namespace TrackIt.Core.Credential
 {
 	/// <summary>
 	/// The credentials of the authority calling a component. The licensing component only passes
 	/// them on.
 	/// </summary>
-	[Serializable]
 	public class SecurityCredentials
 	{
 	}

@@ -1,17 +1,9 @@
-using System;
-
 namespace TrackIt.Framework.Component
 {
 	/// <summary>
-	/// The life cycle that every component handed out by a factory goes through.
+	/// Marks a class that a component factory hands out, such as Licensing.
 	/// </summary>
-	public interface IComponent : IDisposable
+	public interface IComponent
 	{
-		void OnInit(object initData);
-		void OnReinit(object initData);
-		void OnRegister();
-		void OnRelease();
-		void OnDispose();
-		InstanceInformation GetInstanceInformation();
 	}
 }

@@ -1,11 +1,8 @@
-using System;
-
 namespace TrackIt.Framework.Component
 {
 	/// <summary>
 	/// Describes a component instance: its type and the host and port it serves from.
 	/// </summary>
-	[Serializable]
 	public class InstanceInformation
 	{
 		private ComponentInstanceType _instanceType;

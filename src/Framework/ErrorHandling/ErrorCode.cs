@@ -43,11 +43,6 @@ namespace TrackIt.Framework.ErrorHandling
 			}
 		}
 
-		public override string ToString()
-		{
-			return _code;
-		}
-
 		[DefaultErrorMessage("Invalid argument type. Expected: {0}, found: {1}")]
 		public static readonly ErrorCode InvalidArgumentType = new ErrorCode("Framework.ErrorHandling.001");
 

@@ -19,10 +19,5 @@ namespace TrackIt.Utility.Common.Logging
 				return _name;
 			}
 		}
-
-		public override string ToString()
-		{
-			return _name;
-		}
 	}
 }

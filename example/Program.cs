@@ -18,7 +18,11 @@ namespace Example
 				Console.Error.WriteLine("Usage: dotnet run --project example -- LICENSE-FILE");
 				return 2;
 			}
-			ConfigurationSection configuration = new ConfigurationSection();
+			ConfigurationSection configuration = Licensing.Configuration;
+			if (configuration == null)
+			{
+				configuration = new ConfigurationSection();
+			}
 			configuration[LicenseConstants.LicenseLocatorId] = File.ReadAllText(args[0]);
 			Licensing.SaveConfiguration(configuration);
 			try

@@ -74,7 +74,7 @@ namespace TrackIt.Core.Licensing
 		{
 			get
 			{
-				if (ValidToDate == LicenseConstants.NoDate) return string.Empty;
+				if (ValidFromDate == LicenseConstants.NoDate) return string.Empty;
 				return ValidFromDate.ToShortDateString();
 			}
 		}

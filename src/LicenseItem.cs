@@ -99,6 +99,7 @@ namespace TrackIt.Core.Licensing
 			{
 				_value = value;
 				IsLicensed = false;
+				ItemValueType = LicenseItemValueType.String;
 				if (License.IsBlankValue(value))
 				{
 					_value = string.Empty;

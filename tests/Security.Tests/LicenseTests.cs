@@ -69,6 +69,9 @@ namespace TrackIt.Core.Licensing.Tests
 			Assert.Equal("Invalid argument type. Expected: Number, found: String", exception.Message);
 			Assert.Equal(LicenseConstants.NoQuantity, license.GetLicenseItemQuantity("NOSUCHITEM"));
 			Assert.False(license.IsItemLicensed((string)null));
+
+			License overridden = TestLicense.Build("PRODUCT", "S", "EXPIRATIONDATE", TestLicense.Date(DateTime.Today.AddYears(1)), "SPELL", "2", "SPELL", "YES");
+			Assert.Throws<LicensingException>(() => overridden.GetLicenseItemQuantity(LicenseItemName.SpellChecking));
 		}
 
 		[Fact]
@@ -79,6 +82,7 @@ namespace TrackIt.Core.Licensing.Tests
 
 			Assert.Equal("Company: Acme" + Environment.NewLine + "Serial Number: TI-42" + Environment.NewLine + "License Type: Professional"
 				+ Environment.NewLine + "Expiration: " + DateTime.Today.AddYears(1).ToShortDateString() + Environment.NewLine, license.GetLicenseSummaryInfo());
+			Assert.Equal(string.Empty, license.ValidFromDateAsString);
 		}
 
 		[Fact]

@@ -43,9 +43,9 @@ namespace TrackIt.Core.Licensing
 		/// </summary>
 		private static LicenseType BuildLicenseType(string licenseTypeName)
 		{
-			LicenseType lt = new LicenseType(licenseTypeName);
-			_licenseTypeNames.Add(licenseTypeName, lt);
-			return lt;
+			LicenseType licenseType = new LicenseType(licenseTypeName);
+			_licenseTypeNames.Add(licenseTypeName, licenseType);
+			return licenseType;
 		}
 
 		public static readonly LicenseType Unknown		= BuildLicenseType("UNKNOWN");

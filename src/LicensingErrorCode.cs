@@ -48,7 +48,7 @@ namespace TrackIt.Core.Licensing
         public static readonly LicensingErrorCode DecryptedLicenseFileContentMissing = new LicensingErrorCode("Core.Licensing.004");
 
         /// <summary>
-        /// License wasn't properly decfrypted
+        /// License wasn't properly decrypted
         /// </summary>
         [DefaultErrorMessage("Failed to decrypt license file data")]
         public static readonly LicensingErrorCode FailedToDecryptLicenseData = new LicensingErrorCode("Core.Licensing.005");

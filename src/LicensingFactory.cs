@@ -127,17 +127,17 @@ namespace TrackIt.Core.Licensing
                             // Only the first two comma parts are used, so any version, culture or
                             // key in the setting is dropped. A value with no comma or no dot
                             // throws here and is wrapped as a LicensingException below.
-                            string assymblyQualifiedTypeName = typeDetails[0].Substring(0, typeDetails[0].LastIndexOf(".")) +
+                            string assemblyQualifiedTypeName = typeDetails[0].Substring(0, typeDetails[0].LastIndexOf(".")) +
                                                               ".Licensing" + instanceType + "," + typeDetails[1];
 
                             // Type.GetType returns null rather than throwing when the type is not
                             // found, so the null check below is the real failure test.
-                            _wrapperImplementationClassType = System.Type.GetType(assymblyQualifiedTypeName);
+                            _wrapperImplementationClassType = System.Type.GetType(assemblyQualifiedTypeName);
 
                             if (_wrapperImplementationClassType == null)
                             {
                                 throw new ConfigurationException(ConfigurationErrorCode.ConfigurationBoostrapError,
-                                      "Cannot load type: " + assymblyQualifiedTypeName);
+                                      "Cannot load type: " + assemblyQualifiedTypeName);
                             }
 
                             // The observer is optional, but once it is named it must load, or

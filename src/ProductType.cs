@@ -14,7 +14,7 @@ namespace TrackIt.Core.Licensing
         /// </summary>
         private static Dictionary<string, ProductType> _productTypes = new Dictionary<string, ProductType>();
 
-        private string _productType;
+        private string _productTypeLetter;
         private string _productTypeName;
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace TrackIt.Core.Licensing
         /// </summary>
         public string Letter
         {
-            get { return _productType; }
+            get { return _productTypeLetter; }
         }
 
         public static readonly ProductType Unknown = BuildProductType("", "Unknown");
@@ -58,7 +58,7 @@ namespace TrackIt.Core.Licensing
         public override string ToString()
         {
             // Returns the letter, not Name.
-            return _productType;
+            return _productTypeLetter;
         }
 
         private static ProductType BuildProductType(string productTypeLetter, string productTypeName)
@@ -73,7 +73,7 @@ namespace TrackIt.Core.Licensing
 
         private ProductType(string productTypeLetter, string productTypeName)
         {
-            _productType = productTypeLetter;
+            _productTypeLetter = productTypeLetter;
             _productTypeName = productTypeName;
         }
     }

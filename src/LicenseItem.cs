@@ -183,8 +183,7 @@ namespace TrackIt.Core.Licensing
 
 		public override string ToString()
 		{
-			string output = string.Empty;
-			output = Name + LicenseConstants.LicenseValueSeparator + Value;
+			string output = Name + LicenseConstants.LicenseValueSeparator + Value;
 			if(ItemValueType == LicenseItemValueType.Date)
 			{
 				output += "   From: " + ValidFromDate.ToShortDateString() + "   To: " + ValidToDate.ToShortDateString();

@@ -44,9 +44,7 @@ namespace TrackIt.Core.Licensing
             // The value is fixed, so a host passed to the factory has no effect on this class.
             get
             {
-                string host = "N/A";
-
-                return host;
+                return "N/A";
             }
 
             // Assignments are ignored on purpose, so the factory can set Host without an error.
@@ -60,9 +58,7 @@ namespace TrackIt.Core.Licensing
         {
             get
             {
-                int port = -1;
-
-                return port;
+                return -1;
             }
 
             // Assignments are ignored, like Host.
@@ -76,8 +72,7 @@ namespace TrackIt.Core.Licensing
         public override License GetLicense()
         {
             // Needs SecureDelegator to have been assigned; OnInit does not set it.
-            License license = SecureDelegator.GetLicense(_credentials);
-            return license;
+            return SecureDelegator.GetLicense(_credentials);
         }
 
         /// <summary>
